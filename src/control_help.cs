@@ -1,0 +1,4 @@
+public class control_help
+{
+	public event System.Action button_k;
+}
