@@ -262,6 +262,8 @@ public class GamePlayScript : MonoBehaviour
 		this.restartDialog.Restart_Button_Yes_OnClick += this.Restart_Button_Yes_OnClick;
 		this.restartDialog.Restart_Button_No_OnClick += this.Restart_Button_No_OnClick;
 
+		this.unlockCarDialog = new UnlockCarDialog();
+
 		((Component) transform).gameObject.AddComponent<SpritesheetAnimation>();
 		this.lifebar = (SpritesheetAnimation)((Component) transform ).gameObject.GetComponent("SpritesheetAnimation");
 		this.lifebar.SetActive(false);
@@ -498,11 +500,11 @@ public class GamePlayScript : MonoBehaviour
 
 
 	/// <summary>
-	/// Starts the countdown over whenever "passengers" is nonzero.
+	/// Starts the countdown over whenever "passengers" is nonzero; free mode has no countdown.
 	/// </summary>
 	public void RestartPassengerTime()
 	{
-		if(PlayerPrefs.GetInt("passengers") != 0)
+		if(PlayerPrefs.GetInt("passengers") != 0 && PlayerPrefs.GetInt("MaxEarning") != 2)
 		{
 			gameTimer.reset();   
 			gameTimer.StartTime(); 
@@ -590,8 +592,8 @@ public class GamePlayScript : MonoBehaviour
 		
 		}
 
-		// Escape pauses only while the game over dialog is shown and isGameOver is false.
-		if(gameOverDialog.isShown && !GamePlayScript.isGameOver && Input.GetKeyDown(KeyCode.Escape))
+		// Escape (the back key) pauses while playing, when no game over dialog is shown.
+		if(!gameOverDialog.isShown && !GamePlayScript.isGameOver && Input.GetKeyDown(KeyCode.Escape))
 		{
 			this.MainMenu_Button_Pause_OnClick();
 		}
@@ -710,6 +712,7 @@ public class GamePlayScript : MonoBehaviour
 
 	private void loadCarUnlockDialog()
 	{
+		Application.LoadLevel(Application.loadedLevel + 1);
 	}
 	
 	public void UnlockCar_Yes_OnClick()

@@ -24,14 +24,12 @@ public class GameTimer : MonoBehaviour
 	public GUISkin TimerShow;
 	public bool isComplete = true;
 
-	public GameTimer()
+	void Awake()
 	{
 		this.texture_gameplay_timebar_clock = (Texture2D) Resources.Load( "GamePlay/timebar_clock", typeof( Texture2D ) );
 		this.texture_gameplay_timebar = (Texture2D) Resources.Load( "GamePlay/timebar", typeof( Texture2D ) );
 		this.texture_gameplay_timerbar_back = (Texture2D) Resources.Load( "GamePlay/timebar_back", typeof( Texture2D ) );
 		this.TimerShow = (GUISkin) Resources.Load( "GUISkins/Game Play/TimerSkin", typeof( GUISkin ) );
-		// Resources are loaded in the constructor. Unity may reject this for a MonoBehaviour, so
-		// the loads may need to move to Awake.
 		this.timebar_rect = new Rect(Utils.getX(522), Utils.getY(22), Utils.getX(this.texture_gameplay_timebar.width), Utils.getX(this.texture_gameplay_timebar.height));
 	}
 
