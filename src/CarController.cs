@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class CarController : MonoBehaviour
 {
-	public float speed = 10f;
+	private float speed = 10f;
 	private bool gameStarted;
 	private bool paused;
 

@@ -6,7 +6,7 @@ using UnityEngine;
 public class Rotation : MonoBehaviour
 {
 	public bool stopsteer = true;
-	public float turnSpeed = 60f;
+	private float turnSpeed = 60f;
 	private bool paused;
 
 	void Pause(bool pause)

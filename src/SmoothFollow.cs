@@ -5,9 +5,9 @@ using UnityEngine;
 /// </summary>
 public class SmoothFollow : MonoBehaviour
 {
-	public float distance = 10f;
-	public float height = 5f;
-	public float damping = 3f;
+	private float distance = 10f;
+	private float height = 5f;
+	private float damping = 3f;
 	private Transform target;
 
 	public void SetTarget(Transform target)

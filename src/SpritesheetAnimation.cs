@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class SpritesheetAnimation : MonoBehaviour
 {
-	public bool isActive;
+	private bool isActive;
 
 	public void SetActive(bool active)
 	{
