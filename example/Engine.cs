@@ -83,7 +83,7 @@ public static class Engine
 		string[] words = line.Split(' ', System.StringSplitOptions.RemoveEmptyEntries);
 		string command = words.Length > 0 ? words[0] : "";
 		float number = 0;
-		bool numbered = words.Length > 2 && float.TryParse(words[words.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
+		bool numbered = words.Length > 1 && float.TryParse(words[words.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
 		if(command == "tap" && words.Length > 1)
 		{
 			return Tap(string.Join(" ", words.Skip(1)));
@@ -99,9 +99,9 @@ public static class Engine
 			Input.axes[words[1]] = number;
 			return "";
 		}
-		if(command == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+		if(command == "wait" && words.Length == 2 && numbered)
 		{
-			for(int i = 0; i < System.Math.Round(seconds / Time.deltaTime); i++)
+			for(int i = 0; i < System.Math.Round(number / Time.deltaTime); i++)
 			{
 				Frame();
 			}
