@@ -515,12 +515,11 @@ public class GamePlayScript : MonoBehaviour
 	public void SetGameOverWithCrash(int val)//val = 1 = win, val = 2 = crash
 	{
 		int elapsed_time_sec=0;
-		// Free mode has no timer, so it uses seconds since the app started, which also counts any
-		// earlier scenes.
+		// Free mode has no timer, so it uses the seconds since this level loaded.
 		if(PlayerPrefs.GetInt("MaxEarning") != 2)
 		elapsed_time_sec = this.gameTimer.GetElapsedTime();
 		else
-		elapsed_time_sec= (int)Time.time;
+		elapsed_time_sec= (int)Time.timeSinceLevelLoad;
 		PlayerPrefs.SetString("time",elapsed_time_sec+" sec");
 		
 		// Example: 135 seconds is stored as mm = 2 and ss = 15.
