@@ -63,7 +63,6 @@ public static class Engine
 		}
 		Input.mouseButtonDown = false;
 		Input.keysDown.Clear();
-		Time.time += Time.deltaTime;
 		Time.timeSinceLevelLoad += Time.deltaTime;
 		if(Application.pendingLevel is int level)
 		{

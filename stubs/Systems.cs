@@ -57,7 +57,6 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time;
 		public static float timeSinceLevelLoad;
 		public static float deltaTime = 0.1f;
 	}
