@@ -205,11 +205,11 @@ public class GamePlayScript : MonoBehaviour
 		Debug.Log ("selectedCar : ");
 		rotate=selectedCar.GetComponent<Rotation>();
 
-		SmoothFollow cameraFollow = (SmoothFollow)((Component)transform).gameObject.GetComponent("SmoothFollow");
+		SmoothFollow cameraFollow = (SmoothFollow)gameObject.GetComponent("SmoothFollow");
 		cameraFollow.SetTarget(this.selectedCar.transform.Find("Mainpivot"));
 
 		//start sound here
-		BackGroundMusic = ((Component) transform ).gameObject.AddComponent <AudioSource>();
+		BackGroundMusic = gameObject.AddComponent <AudioSource>();
 		BackGroundMusic.clip = backGroundmusic;
 		BackGroundMusic.loop = true;
 		BackGroundMusic.playOnAwake = true;
@@ -264,15 +264,15 @@ public class GamePlayScript : MonoBehaviour
 
 		this.unlockCarDialog = new UnlockCarDialog();
 
-		((Component) transform).gameObject.AddComponent<SpritesheetAnimation>();
-		this.lifebar = (SpritesheetAnimation)((Component) transform ).gameObject.GetComponent("SpritesheetAnimation");
+		gameObject.AddComponent<SpritesheetAnimation>();
+		this.lifebar = (SpritesheetAnimation)gameObject.GetComponent("SpritesheetAnimation");
 		this.lifebar.SetActive(false);
 
 		this.bg_transparent = (Texture2D)Resources.Load("bg_transparent", typeof( Texture2D ));
 		this.skin_font = (GUISkin)Resources.Load("GUISkins/Game Play/Button_Menu", typeof( GUISkin ));
 
 		this.ResetGame();
-		((Component)transform).tag = "GamePlay";//this script
+		tag = "GamePlay";//this script
 		
 		this.LoadHintDialog();
 
