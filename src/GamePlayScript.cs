@@ -171,7 +171,6 @@ public class GamePlayScript : MonoBehaviour
 		Level_WorstTime = new int[]{30,30,30,120,60,30,50,50, 55, 35, 50, 50, 60, 120, 120, 120, 60, 60, 120, 120};
 		CoinDelay_Array = new int[]{10,10,10,10,10,17,20,17, 18, 15, 23, 21, 20, 21, 30, 35, 18, 20, 27, 27};
 		levelName= (Texture2D)Resources.Load("Names/l"+(level-3), typeof(Texture2D));
-		string carname=PlayerPrefs.GetString("selected_car");
 		activeCar= PlayerPrefs.GetString("selected_car");
 		Screen.orientation= ScreenOrientation.LandscapeLeft;
 		PlayerPrefs.SetFloat("gametime",2000);
@@ -191,9 +190,9 @@ public class GamePlayScript : MonoBehaviour
 		// stays null and the SetActive call below throws.
 		foreach(GameObject obj in ObjGameObjects )
 		{
-			if(obj.name == carname)
+			if(obj.name == activeCar)
 			{
-				this.selectedCar = GameObject.Find(carname);
+				this.selectedCar = GameObject.Find(activeCar);
 			}
 			else
 			{
@@ -526,7 +525,6 @@ public class GamePlayScript : MonoBehaviour
 		PlayerPrefs.SetInt("mm",elapsed_time_sec/60);
 		PlayerPrefs.SetInt("ss",elapsed_time_sec%60);
 		Handheld.Vibrate();
-		bool showadflag = false;
 		if (val == 1)
 		{
 			Debug.Log("here");
@@ -541,7 +539,6 @@ public class GamePlayScript : MonoBehaviour
 			this.gameOverDialog.Show(val);
 			Debug.Log("Norrobex - Show Ad");
 			selectedCar.GetComponent ("CarController").SendMessage ("stopAllSounds");
-			showadflag = true;
 
 			AdmobManager.instance.ShowInterstitial ();
 
@@ -561,7 +558,6 @@ public class GamePlayScript : MonoBehaviour
 			this.StopGameObjects(true);
 			this.gameOverDialog.Show(val);
 			selectedCar.GetComponent ("CarController").SendMessage ("stopAllSounds");
-			showadflag = true;
 			AdmobManager.instance.ShowInterstitial ();
 		}
 		PlayerPrefs.Save();
@@ -608,8 +604,7 @@ public class GamePlayScript : MonoBehaviour
 		}
 // Pause button in Game Play Area
 
-		Ray raytemp1 = hcamera.ScreenPointToRay(Input.mousePosition);
-		if(Physics.Raycast(raytemp1, out hit))
+		if(Physics.Raycast(raytemp, out hit))
 		{
 			if(Input.GetMouseButtonDown(0) && hit.collider.gameObject == this.pause_sprite) {
 				Debug.DrawLine (this.transform.position, hit.point, Color.red);
