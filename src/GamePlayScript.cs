@@ -39,7 +39,7 @@ public class GamePlayScript : MonoBehaviour
 	private ConfirmationExitDialog exitDialog;
 	private ConfirmationRestartDialog restartDialog;
 	private control_help help;
-	private Dailogesbutton pausedalogscript;
+	private Dailogesbutton pauseDialogButton;
 	private Rotation rotate;
 	public Sprite permannet;
 	private SpritesheetAnimation lifebar;
@@ -145,15 +145,15 @@ public class GamePlayScript : MonoBehaviour
 		if(dialoguecheck)
 		{
 		
-		pausedalogscript = resume.GetComponent<Dailogesbutton>();
-		pausedalogscript.Touch_down_click += Button_Resume_OnClick;
+		pauseDialogButton = resume.GetComponent<Dailogesbutton>();
+		pauseDialogButton.Touch_down_click += Button_Resume_OnClick;
 		
-		pausedalogscript = mainmenu.GetComponent<Dailogesbutton>();
-		pausedalogscript.Touch_down_click += Button_MainMenu_OnClick;
+		pauseDialogButton = mainmenu.GetComponent<Dailogesbutton>();
+		pauseDialogButton.Touch_down_click += Button_MainMenu_OnClick;
 		
 				
-		pausedalogscript = restart.GetComponent<Dailogesbutton>();
-		pausedalogscript.Touch_down_click += Button_Restart_OnClick;
+		pauseDialogButton = restart.GetComponent<Dailogesbutton>();
+		pauseDialogButton.Touch_down_click += Button_Restart_OnClick;
 		}
 		// Picks the camera named "hcamera"; Update raycasts through it, so the scene must contain
 		// a camera with that name.
@@ -184,11 +184,11 @@ public class GamePlayScript : MonoBehaviour
 		this.sound_touch = Resources.Load<AudioClip>("Sounds/click");
 		this.sound_crash = Resources.Load<AudioClip>("Sounds/crash");
 		this.sound_coinMixer = Resources.Load<AudioClip>("Sounds/coins_mixdown5");
-		GameObject[] ObjGameObjects = GameObject.FindGameObjectsWithTag("Cars");
+		GameObject[] cars = GameObject.FindGameObjectsWithTag("Cars");
 		
 		// Hides every tagged car except the saved one. If no car matches the name, selectedCar
 		// stays null and the SetActive call below throws.
-		foreach(GameObject obj in ObjGameObjects )
+		foreach(GameObject obj in cars )
 		{
 			if(obj.name == activeCar)
 			{
